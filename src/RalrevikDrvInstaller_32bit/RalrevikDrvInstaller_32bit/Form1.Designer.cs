@@ -102,13 +102,13 @@ namespace CyvoRix
         private string driverVersion;
 
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
-                    fd();
+                    disposeComponents();
                 }
                 finally
                 {
@@ -121,7 +121,7 @@ namespace CyvoRix
             }
         }
 
-        private void fd()
+        private void disposeComponents()
         {
             if (this.components != null)
             {
