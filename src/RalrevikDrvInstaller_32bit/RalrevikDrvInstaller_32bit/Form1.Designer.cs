@@ -15,7 +15,7 @@ namespace CyvoRix
 
         public void timer1_Tick(object sender, EventArgs e)
         {
-            if (o1.returnValue == 2)
+            if (worker.returnValue == 2)
             {
                 if (installanim == 0)
                     installText = "...";
@@ -29,8 +29,8 @@ namespace CyvoRix
             }
             else
             {
-                t1.Join();
-                if (o1.returnValue == 1)
+                workerThread.Join();
+                if (worker.returnValue == 1)
                 {
                     statusLine.Text = "Failed to install";
                 }
@@ -42,8 +42,8 @@ namespace CyvoRix
             }
         }
 
-        private Worker o1;
-        private System.Threading.Thread t1;
+        private Worker worker;
+        private System.Threading.Thread workerThread;
         private System.Timers.Timer sys_tick;
         public String installText;
         public int installanim;
@@ -58,7 +58,7 @@ namespace CyvoRix
             try
             {
                 InitializeComponent();
-                o1 = new Worker();
+                worker = new Worker();
                 timer1 = new System.Windows.Forms.Timer();
                 timer1.Tick += new EventHandler(timer1_Tick);
                 timer1.Interval = 500;
@@ -219,9 +219,9 @@ namespace CyvoRix
         private void install_button_Click(object sender, EventArgs e)
         {
             install_button.Enabled = false;     //disable button1
-            t1 = new Thread(new ThreadStart(o1.ThreadEntryPoint));
-            o1.returnValue = 2;
-            t1.Start();
+            workerThread = new Thread(new ThreadStart(worker.ThreadEntryPoint));
+            worker.returnValue = 2;
+            workerThread.Start();
             installanim = 0;
             timer1.Start();
         }
