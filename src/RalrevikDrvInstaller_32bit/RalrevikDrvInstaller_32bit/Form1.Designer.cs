@@ -62,7 +62,7 @@ namespace CyvoRix
                 timer1 = new System.Windows.Forms.Timer();
                 timer1.Tick += new EventHandler(timer1_Tick);
                 timer1.Interval = 500;
-                Module1.initializeInstaller();
+                DIFxAPI.initializeInstaller();
 
                 driverVersionLabel.Text = "No installable drivers available";
                 

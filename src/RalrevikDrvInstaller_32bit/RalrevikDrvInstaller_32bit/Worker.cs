@@ -11,7 +11,7 @@ namespace CyvoRix
         {
             bool needReboot;
             // DIFxAPI wants a fully qualified path
-            if (Module1.DriverPackageInstall(Path.GetFullPath("drivers\\sundtekmtv.inf"), 0, IntPtr.Zero, out needReboot) == 0)
+            if (DIFxAPI.DriverPackageInstall(Path.GetFullPath("drivers\\sundtekmtv.inf"), 0, IntPtr.Zero, out needReboot) == 0)
                 returnValue = 0;
             else
                 returnValue = 1;

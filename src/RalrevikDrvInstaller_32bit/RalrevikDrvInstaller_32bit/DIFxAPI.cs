@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace CyvoRix
 {
     // The program's link to Windows' Driver Install Frameworks API
-    public class Module1
+    public class DIFxAPI
     {
         // EventType: 0 success, 1 info, 2 warning, 3 error; Error: a Win32 error code
         public delegate void DIFLOGCALLBACK(int EventType, int Error, string EventDescription, IntPtr CallbackContext);
