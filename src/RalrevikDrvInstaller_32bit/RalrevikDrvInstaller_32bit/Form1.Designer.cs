@@ -38,7 +38,7 @@ namespace CyvoRix
                 {
                     statusLine.Text = "Driver installed";
                 }
-                install_button.Enabled = true;     //enable button 1
+                install_button.Enabled = true;     //enable install_button
             }
         }
 
@@ -218,7 +218,7 @@ namespace CyvoRix
 
         private void install_button_Click(object sender, EventArgs e)
         {
-            install_button.Enabled = false;     //disable button1
+            install_button.Enabled = false;     //disable install_button
             workerThread = new Thread(new ThreadStart(worker.ThreadEntryPoint));
             worker.returnValue = 2;
             workerThread.Start();
